@@ -63,11 +63,11 @@ namespace Jalnovik.EDS.ExcelAddIn.Business.MBOM
 
                     VBStatement stmt1 = new VBStatementConst(VBCodeGenMisc.Assigment("L_", string.IsNullOrWhiteSpace(row.L_) ? "Nothing" : row.L_.Trim()));
                     VBStatement stmt2 = new VBStatementConst(VBCodeGenMisc.Assigment("W_", string.IsNullOrWhiteSpace(row.W_) ? "Nothing" : row.W_.Trim()));
-                    // stmt3 is built but never added, so T_ is not assigned inside the routine.
                     VBStatement stmt3 = new VBStatementConst(VBCodeGenMisc.Assigment("T_", string.IsNullOrWhiteSpace(row.T_) ? "Nothing" : row.T_.Trim()));
 
                     fun.AddStatement(stmt1);
                     fun.AddStatement(stmt2);
+                    fun.AddStatement(stmt3);
                     VBStatement stmtCallFun = fun.GenCallStatement();
 
                     fun.Annotation = new VBStatementAnnotation(new BusinessBase.GenAnnotationInfoForEntity(ExcelRangeName, entity).GenAnnotation(), new string[] { string.Format(@" {1}Function:{0}{2}", fun.Name, "{", "}") });

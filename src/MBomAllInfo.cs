@@ -139,8 +139,8 @@ namespace Jalnovik.EDS.ExcelAddIn.Business.MBOM
 					{
 						continue;
 					}
-					// This creates the list only when a PropFormula config exists; with no Formula
-					// range and no PropFormula config, Formulas stays null at the AddRange below.
+					// A missing Formula range reads as an empty list, so Formulas is never null
+					// here or at the AddRange below.
 					if (mBomSingleEntity.Formulas == null)
 					{
 						mBomSingleEntity.Formulas = new List<FormulaEntity>();

@@ -1,0 +1,13 @@
+namespace Jalnovik.EDS.ExcelAddIn.Business.Base
+{
+	/// <summary>
+	/// Double?.
+	/// </summary>
+	public class NullableNumberDataType : VBDataType
+	{
+		public NullableNumberDataType()
+			: base("Double?")
+		{
+		}
+	}
+}
