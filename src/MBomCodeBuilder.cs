@@ -162,14 +162,14 @@ namespace Jalnovik.EDS.ExcelAddIn.Business.MBOM
                     {
                         // ParaTo is split into pairs with "," and ">". A value with the "V:"
                         // prefix is emitted without the prefix as a code expression, and other
-                        // values are emitted as written.
+                        // values are emitted as string literals.
                         var paras = Core.Utils.SerializationHelper.ParseParaTo(subEnt.ParaTo, ",", ">");
                         foreach (KeyValuePair<string, string> para in paras)
                         {
                             VBStatement stmt
                                 = new BusinessBase.VBStatementConst(
                                     subZBomItem.Name + ".TempParams(\"" + para.Key + "\") = " +
-                                    (para.Value.StartsWith("V:") ? para.Value.Substring(2) : para.Value));
+                                    (para.Value.StartsWith("V:") ? para.Value.Substring(2) : VBCodeGenMisc.StringLiteral(para.Value)));
                             item.Value.AddStatement(stmt);
                         }
                     }

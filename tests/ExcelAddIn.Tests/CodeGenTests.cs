@@ -32,12 +32,13 @@ namespace Jalnovik.EDS.ExcelAddIn.Tests
             W_ = 410-1*(2-0.5)*2
             T_ = 2
 """, code);
-			// A ParaTo value is code, with or without V:.
+			// A ParaTo value with V: is code, any other a string literal.
 			Assert.Contains("""
             BomItem = Bom.NewBomItem()
             Bom.AddBomItem(BomItem)
             BomItem.TempParams("L") = L_
             BomItem.TempParams("Qty") = 2*N
+            BomItem.TempParams("Side") = "Left"
 """, code);
 			// A cell @Mat refers to a property that is declared once.
 			Assert.Contains("BomItem.SetProperty(\"Material\", Mat)", code);

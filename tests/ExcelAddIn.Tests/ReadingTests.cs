@@ -25,7 +25,7 @@ namespace Jalnovik.EDS.ExcelAddIn.Tests
 			// A part runs to the row before the next; its sub-parts are those that start in its rows.
 			Assert.Equal(new[] { new Point(26, 28), new Point(29, 30) }, mBom.PartInfos.Select(o => o.RowRange));
 			Assert.Equal(new[] { "S1", "S2" }, mBom.PartInfos[0].PartInfos.Select(o => o.Data["SubNo"]));
-			Assert.Equal("L>L_,Qty>V:2*N", mBom.PartInfos[0].PartInfos[0].ParaTo);
+			Assert.Equal("L>V:L_,Qty>V:2*N,Side>Left", mBom.PartInfos[0].PartInfos[0].ParaTo);
 			Assert.Equal("Blue", mBom.PartInfos[0].PartInfos[1].DataConfigableRang["Paint"].Data["Color"]);
 		}
 
