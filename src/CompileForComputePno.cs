@@ -1,4 +1,3 @@
-using DataEntityBase = Jalnovik.EDS.ExcelAddIn.DataEntityBase;
 using MBomData = Jalnovik.EDS.ExcelAddIn.DataEntity.MBom;
 using BusinessBase = Jalnovik.EDS.ExcelAddIn.Business.Base;
 using Jalnovik.EDS.ExcelAddIn.Business.Base;
@@ -71,7 +70,7 @@ namespace Jalnovik.EDS.ExcelAddIn.Business.MBOM
                         firstIf.AddStatement(pnoAssignment);
                         // Each branch carries an annotation naming the source sheet range and row,
                         // for tracing.
-                        firstIf.Annotation = new BusinessBase.VBStatementAnnotation(new BusinessBase.GenAnnotationInfoForEntity(ExcelRangeName, row as DataEntityBase.EntityBase).GenAnnotation());
+                        firstIf.Annotation = new BusinessBase.VBStatementAnnotation(new BusinessBase.GenAnnotationInfoForEntity(ExcelRangeName, row).GenAnnotation());
                     }
                     else
                     {
@@ -79,7 +78,7 @@ namespace Jalnovik.EDS.ExcelAddIn.Business.MBOM
                         elseIf.LogicExpression = this.GenLogicText(partNo, ifelseKey);
                         elseIf.AddStatement(pnoAssignment);
                         firstIf.AddElseIf(elseIf);
-                        elseIf.Annotation = new BusinessBase.VBStatementAnnotation(new BusinessBase.GenAnnotationInfoForEntity(ExcelRangeName, row as DataEntityBase.EntityBase).GenAnnotation());
+                        elseIf.Annotation = new BusinessBase.VBStatementAnnotation(new BusinessBase.GenAnnotationInfoForEntity(ExcelRangeName, row).GenAnnotation());
                     }
                 }
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Jalnovik.EDS.ExcelAddIn.Business.Base;
-using DataEntityBase = Jalnovik.EDS.ExcelAddIn.DataEntityBase;
 using MBomData = Jalnovik.EDS.ExcelAddIn.DataEntity.MBom;
 using BusinessBase = Jalnovik.EDS.ExcelAddIn.Business.Base;
 using Commons = Jalnovik.EDS.ExcelAddIn.Commons;
@@ -55,10 +54,9 @@ namespace Jalnovik.EDS.ExcelAddIn.Business.MBOM
                 if (IsNeedToDeal())
                 {
                     string partNo = ifelseKey.FetchValue(row) as string;
-                    DataEntityBase.EntityBase entity = row as DataEntityBase.EntityBase;
                     // The routine name encodes the row range, so "SelectPartNo" with rows 5 and 8
                     // gives "SelectPartNor5to8".
-                    VBFunction fun = new VBFunction(string.Format("{0}r{1}to{2}", this.FunPrefix, entity.RowRange.X, entity.RowRange.Y));
+                    VBFunction fun = new VBFunction(string.Format("{0}r{1}to{2}", this.FunPrefix, row.RowRange.X, row.RowRange.Y));
                     fun.IsSub = true;
 
                     VBStatement stmt1 = new VBStatementConst(VBCodeGenMisc.Assigment("L_", string.IsNullOrWhiteSpace(row.L_) ? "Nothing" : row.L_.Trim()));
@@ -70,7 +68,7 @@ namespace Jalnovik.EDS.ExcelAddIn.Business.MBOM
                     fun.AddStatement(stmt3);
                     VBStatement stmtCallFun = fun.GenCallStatement();
 
-                    fun.Annotation = new VBStatementAnnotation(new BusinessBase.GenAnnotationInfoForEntity(ExcelRangeName, entity).GenAnnotation(), new string[] { string.Format(@" {1}Function:{0}{2}", fun.Name, "{", "}") });
+                    fun.Annotation = new VBStatementAnnotation(new BusinessBase.GenAnnotationInfoForEntity(ExcelRangeName, row).GenAnnotation(), new string[] { string.Format(@" {1}Function:{0}{2}", fun.Name, "{", "}") });
                     // The first row opens the If and every later row adds an ElseIf, so rows are
                     // matched in list order.
                     if (bAtFirst)
@@ -147,11 +145,9 @@ namespace Jalnovik.EDS.ExcelAddIn.Business.MBOM
 
         protected override string GetRightOper(CompileAttribute compileInfo)
         {
-            MBomData.PartInfoEntity entity = this.CurrentObject as MBomData.PartInfoEntity;
-            
             // The right side is the part number built from the document number and this row's
             // component number.
-            String value = Commons.CommonHelper.GeneratePartNo(_drawingNO, entity.ComponentNo, "");
+            String value = Commons.CommonHelper.GeneratePartNo(_drawingNO, this.CurrentObject.ComponentNo, "");
             
             return BusinessBase.ValueDecorator.Instance().DecorateBomValue(value, compileInfo.DataType);
         }

@@ -204,7 +204,7 @@ namespace Jalnovik.EDS.ExcelAddIn.Business.MBOM
 				{
                     // Sub-parts are read from the PartInfo range within the row span of their
                     // table entity.
-                    entity.PartInfos = FileEntity.GetEntityListFromCache<SubPartInfoBase>(partInfoRangeEntities, entity.RowRange).Cast<SubPartInfoBase>().ToList();
+                    entity.PartInfos = FileEntity.GetEntityListFromCache<SubPartInfoBase>(partInfoRangeEntities, entity.RowRange);
 
                     foreach (var part in entity.PartInfos)
 					{

@@ -97,7 +97,6 @@ namespace Jalnovik.EDS.ExcelAddIn.Business.MBOM
 
             // Assumes a "Table" range is configured. A missing range would fail on RangeFullInfo.
             Dto.EpdRangeInfoDto rangeTable = this.GetRangeConfigByFindName("Table");
-            Dto.EpdRangeInfoDto rangePartInfo = this.GetRangeConfigByFindName("PartInfo");
 
             CompileForComputePno selector = new CompileForComputePno(this.ExcelData.Title.DocumentNo, rangeTable.RangeFullInfo.Name)
             {
